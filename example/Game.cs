@@ -121,7 +121,10 @@ public class Game
 			inDialog.SetActive(false);
 		hunt.chicken = Enumerable.Range(1, 11).Select(i => new GameObject("chicken" + i)).ToArray();
 		foreach (GameObject chicken in hunt.chicken)
+		{
+			chicken.AddComponent<Chicken>();
 			chicken.SetActive(false);
+		}
 		hunt.story = Enumerable.Range(1, 10).Select(i => At("story" + i, 10, 0)).ToArray();
 		foreach (string name in new[] { "Timer", "Total", "TotalKill" })
 			new GameObject(name).AddComponent<tk2dTextMesh>();

@@ -121,4 +121,49 @@ public class GameTests
 		Assert.Contains("[hunt, level 1 | Timer 59 |", Type("gamerestart", "wait 1"));
 		Assert.Contains("[main menu]", Type("Menu"));
 	}
+
+	[Fact]
+	public void ShotKillsOnlyALiveBoarUnderTheCrosshairAndZoomToggles()
+	{
+		PlayerPrefs.SetInt("gamelevel", 2);
+		Assert.Contains("TotalKill 0]", Type("Play", "loadlevel1", "shoot"));
+		string hit = Type("aim 1", "shoot");
+		Assert.Contains("TotalKill 1]", hit);
+		Assert.DoesNotContain("chicken1(", hit);
+		Assert.Contains("TotalKill 1]", Type("shoot"));
+		Assert.Contains("Zoom in", game.Type("Zoom"));
+		Assert.Contains("Zoom out", game.Type("Zoom"));
+	}
+
+	[Fact]
+	public void KillingAllBoarsWinsAndUnlocksTheNextLevel()
+	{
+		string win = Type("Play", "loadlevel", "aim 1", "shoot");
+		Assert.Contains("nextLevel(", win);
+		Assert.Contains("dilogbox(0,", win);
+		Assert.Contains("Timer 60 |", Type("wait 5"));
+		Assert.Equal(2, PlayerPrefs.GetInt("gamelevel"));
+		Restart();
+		Assert.DoesNotContain("lock2(", Type("Play"));
+	}
+
+	[Fact]
+	public void LastLevelHasNoNextLevel()
+	{
+		PlayerPrefs.SetInt("gamelevel", 10);
+		string win = Type("Play", "loadlevel9");
+		for (int i = 1; i <= 11; i++)
+			win = Type("aim " + i, "shoot");
+		Assert.Contains("nextleveltext(", win);
+		Assert.DoesNotContain("nextLevel(", win);
+	}
+
+	[Fact]
+	public void NextLevelStartsTheFollowingLevel()
+	{
+		string next = Type("Play", "loadlevel", "aim 1", "shoot", "nextlevel");
+		Assert.Contains("[hunt, level 2 | Timer 120 | Total 2 | TotalKill 0]", next);
+		Assert.Contains("chicken2(", next);
+		Assert.DoesNotContain("chicken3(", next);
+	}
 }
