@@ -150,6 +150,7 @@ namespace UnityEngine
 	{
 		public static float timeSinceLevelLoad;
 		public static float timeScale = 1;
+		public static float deltaTime, unscaledDeltaTime;
 	}
 
 	public static class AudioListener
@@ -235,6 +236,8 @@ namespace UnityEngine
 				nextLevel = -1;
 				scenes[Application.loadedLevel]();
 			}
+			Time.unscaledDeltaTime = deltaTime;
+			Time.deltaTime = deltaTime * Time.timeScale;
 			foreach (MonoBehaviour script in Scripts().Where(s => !s.started))
 			{
 				script.started = true;

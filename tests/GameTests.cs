@@ -48,16 +48,16 @@ public class GameTests
 		Assert.Contains("OpenURL https://play.google.com/store/search?q=ExampleStudio", game.Type("morefun"));
 		Assert.Contains("OpenURL https://play.google.com/store/apps/developer?id=Example%20Studio&hl=en", game.Type("MoreFun"));
 		Assert.Contains("[level selection]", Type("Play"));
-		Assert.Contains("Mode(0,0)", Type("back", "modeselect"));
+		Assert.Contains("Mode(0,0)", Type("back", "modeselect", "wait 0.5"));
 	}
 
 	[Fact]
 	public void ExitDialogBlocksTheMenuUntilClosedAndYesQuits()
 	{
-		Assert.Contains("ExitDialog(0,0)", Type("key Escape"));
+		Assert.Contains("ExitDialog(0,0)", Type("key Escape", "wait 0.5"));
 		Assert.DoesNotContain("OpenURL", game.Type("Rateus"));
 		Assert.Contains("[main menu]", Type("Play"));
-		Assert.Contains("ExitDialog(13,0)", Type("nobtn"));
+		Assert.Contains("ExitDialog(13,0)", Type("nobtn", "wait 0.5"));
 		Assert.Contains("[level selection]", Type("Play"));
 		Type("back", "key Escape", "yesbtn");
 		Assert.True(Engine.quit);
@@ -95,7 +95,7 @@ public class GameTests
 	public void RunningOutOfTimeEndsTheGame()
 	{
 		Type("Play", "loadlevel");
-		string end = game.Type("wait 60");
+		string end = game.Type("wait 62");
 		Assert.Contains("Timer 0 |", end);
 		Assert.Contains("Replay(", end);
 		Assert.Contains("dilogbox(0,", end);
@@ -111,7 +111,10 @@ public class GameTests
 		string paused = Type("gamepause", "wait 10");
 		Assert.Contains("Timer 55 |", paused);
 		Assert.Contains("Rsume(", paused);
-		Assert.Contains("Timer 54 |", Type("gamersume", "wait 1"));
+		Assert.Contains("dilogbox(0,", paused);
+		string resumed = Type("gamersume", "wait 1");
+		Assert.Contains("Timer 54 |", resumed);
+		Assert.Contains("dilogbox(15.55,", resumed);
 	}
 
 	[Fact]
@@ -138,7 +141,7 @@ public class GameTests
 	[Fact]
 	public void KillingAllBoarsWinsAndUnlocksTheNextLevel()
 	{
-		string win = Type("Play", "loadlevel", "aim 1", "shoot");
+		string win = Type("Play", "loadlevel", "aim 1", "shoot", "wait 1");
 		Assert.Contains("nextLevel(", win);
 		Assert.Contains("dilogbox(0,", win);
 		Assert.Contains("Timer 60 |", Type("wait 5"));

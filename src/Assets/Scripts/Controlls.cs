@@ -185,7 +185,7 @@ public class Controlls : MonoBehaviour {
 		timevalue.SetActive (false);
 		
 	
-		iTween.MoveTo (dilogbox, iTween.Hash ("x", 0, "oncomplete", "StopGame", "onCompleteTarget", this.gameObject, "time", 1, "islocal", true));
+		iTween.MoveTo (dilogbox, iTween.Hash ("x", 0, "oncomplete", "StopGame", "onCompleteTarget", this.gameObject, "time", 1, "islocal", true, "ignoretimescale", true));
 
 		nextLevel.SetActive(false);
 		Gameovertext.SetActive(false);
