@@ -12,7 +12,7 @@ public class MainMenu : MonoBehaviour {
 	if(Input.GetKey(KeyCode.Escape)&& !GameManager.Instance.ismenuclickable)
 		{
 			GameManager.Instance.ismenuclickable=true;
-			ExitDiaog();
+			ExitDialog();
 		}
 	}
 	void morefun()
@@ -40,7 +40,7 @@ public class MainMenu : MonoBehaviour {
 		
 	} 
 	//dilog box logic
-	void ExitDiaog()
+	void ExitDialog()
 	{
 		
 		
