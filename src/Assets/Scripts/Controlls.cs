@@ -227,13 +227,13 @@ public class Controlls : MonoBehaviour {
 		Application.LoadLevel(Application.loadedLevel);
 	}
 
-	private IEnumerator shownotification(GameObject gamobject)
+	private IEnumerator shownotification(GameObject notification)
 	{
 		
 		Debug.Log ("inside the button");
-		gamobject.transform.localPosition =new Vector3(0,gamobject.transform.localPosition.y,6) ;
+		notification.transform.localPosition =new Vector3(0,notification.transform.localPosition.y,6) ;
 		yield return new WaitForSeconds (2);
-		gamobject.transform.localPosition =new Vector3(10,gamobject.transform.localPosition.y,6) ;
+		notification.transform.localPosition =new Vector3(10,notification.transform.localPosition.y,6) ;
 		
 	}
 
