@@ -20,13 +20,11 @@ public class SelectioScript : MonoBehaviour {
 		{
 		if(i<=PlayerPrefs.GetInt("gamelevel",1))
 		{
-					string nametolock=track+i;
-					GameObject.Find(nametolock).SetActive(false);
+					GameObject.Find(track+i).SetActive(false);
 		}
 			else
 			{
-				string nametolock=track+i;
-				GameObject.Find(nametolock).SetActive(true);
+				GameObject.Find(track+i).SetActive(true);
 			}
 		}
 		
