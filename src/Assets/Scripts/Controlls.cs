@@ -79,7 +79,7 @@ public class Controlls : MonoBehaviour {
 			GameObject.Find ("TotalKill").GetComponent <tk2dTextMesh> ().text = "" + GameManager.Instance.numofchickenkill;
 		}
 	}
-	//phase one enable chiken
+	//enable chickens
 	void enablechicken(int numofchicken)
 	{
 		for(int index=0;index<numofchicken;index++)
